@@ -31,13 +31,13 @@ namespace UCXLib
             if (string.IsNullOrEmpty(sdkId))
                 return -1;
             this.sdkId = sdkId;
-            lock (bound) bound.Add(this);
+            bound.Add(this);
             return 0;
         }
 
         public void Terminate()
         {
-            lock (bound) bound.Remove(this);
+            bound.Remove(this);
             this.sdkId = null;
         }
 
@@ -54,19 +54,15 @@ namespace UCXLib
         /// <summary>For tests only: sets the battery of an SDK id and tells its bound controls.</summary>
         public static void Charge(string sdkId, int normalRest, int trialRest, int max)
         {
-            List<UCX> targets;
-            lock (batteries) batteries[sdkId] = new int[] { normalRest, trialRest };
-            lock (bound) targets = bound.FindAll(c => c.sdkId == sdkId);
-            foreach (UCX c in targets)
-                if (c.sink != null)
-                    c.sink.BatteryChange(normalRest, trialRest, max);
+            batteries[sdkId] = new int[] { normalRest, trialRest };
+            foreach (UCX c in bound.FindAll(u => u.sdkId == sdkId))
+                c.sink.BatteryChange(normalRest, trialRest, max);
         }
 
         private static int[] Rest(string sdkId)
         {
             int[] rest;
-            lock (batteries)
-                return batteries.TryGetValue(sdkId ?? "", out rest) ? rest : new int[2];
+            return batteries.TryGetValue(sdkId, out rest) ? rest : new int[2];
         }
     }
 }
