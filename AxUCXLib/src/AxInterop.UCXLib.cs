@@ -69,9 +69,9 @@ namespace AxUCXLib
 
         public virtual void BatteryChange(int lNormalRest, int lTrialRest, int lMax)
         {
-            _DUCXEvents_BatteryChangeEvent handler = new _DUCXEvents_BatteryChangeEvent(lNormalRest, lTrialRest, lMax);
+            _DUCXEvents_BatteryChangeEvent batteryChangeEvent = new _DUCXEvents_BatteryChangeEvent(lNormalRest, lTrialRest, lMax);
             // The hosting control is the sender, not this multicaster.
-            parent.RaiseOnBatteryChange(parent, handler);
+            parent.RaiseOnBatteryChange(parent, batteryChangeEvent);
         }
     }
     
